@@ -69,10 +69,3 @@ public static class GameConstants
 	}
 }
 
-
-
-public enum GameMode {
-
-	CareerMode=0,
-
-}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// The on-screen joystick; Objectives turns it off while a dialog is shown.
+/// </summary>
+public class JoyStick : MonoBehaviour
+{
+	public bool joystickEnabled;
+}
