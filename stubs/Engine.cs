@@ -75,8 +75,7 @@ namespace UnityEngine {
 		// Host part: destroys every object and empties every record, as before a scene is made.
 		public static void Reset () {
 			foreach (GameObject obj in objects.ToArray())
-				if (obj.transform.parent == null)
-					obj.DestroyNow();
+				obj.DestroyNow();
 			objects.Clear();
 			scripts.Clear();
 			coroutines.Clear();

@@ -375,6 +375,7 @@ int score = 15;
 						// it to 0.
 						if (BuletChek == 0) {
 								GameObject phab = (GameObject)Instantiate (bullet, collision.collider.gameObject.transform.GetChild (0).position, collision.collider.gameObject.transform.GetChild (0).rotation);
+								StartCoroutine (Bullet_Creator ());
 						}
 						BuletChek = 1;
 						Camera.main.audio.PlayOneShot (FireSound);
@@ -396,6 +397,7 @@ int score = 15;
 						Debug.Log ("hunt");
 						if (collision.collider.gameObject != lastHitObject) {
 								lastHitObject = collision.collider.gameObject;
+								GoatCollisionWithObjectType_?.Invoke (lastHitObject);
 						}
 					}
 				}
@@ -420,6 +422,8 @@ int score = 15;
 						
 						if (collision.collider.gameObject != lastHitObject) {
 								lastHitObject = collision.collider.gameObject;
+								goatCollidedWithObjectType (collision.collider.transform.parent.tag);
+								GoatCollisionWithObjectType_?.Invoke (lastHitObject);
 						}
 			
 						if (collision.collider.gameObject.name.Equals ("LION")) {

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+// Test helpers: contacts and presses sent as the engine would.
+public static class Host {
+	public static void Hit (GameObject target, GameObject other, string message = "OnCollisionEnter") {
+		target.SendMessage(message, new Collision(other.collider ?? other.AddComponent<BoxCollider>(), new ContactPoint(other.transform.position, Vector3.up)), SendMessageOptions.DontRequireReceiver);
+	}
+
+	public static void Touch (GameObject target, GameObject other, string message = "OnTriggerEnter") {
+		target.SendMessage(message, other.collider ?? other.AddComponent<BoxCollider>(), SendMessageOptions.DontRequireReceiver);
+	}
+
+	public static void Press (GameObject button) {
+		button.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+	}
+
+	public static GamePlayScene Scene (int level) {
+		Engine.Reset();
+		PlayerPrefs.SetInt("Level", level);
+		GamePlayScene scene = new GamePlayScene();
+		Engine.Step();
+		return scene;
+	}
+}
