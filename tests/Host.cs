@@ -14,9 +14,10 @@ public static class Host {
 		button.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
 	}
 
-	public static GamePlayScene Scene (int level) {
+	public static GamePlayScene Scene (int level, int weaponEnable = 0) {
 		Engine.Reset();
 		PlayerPrefs.SetInt("Level", level);
+		PlayerPrefs.SetInt("weaponenable", weaponEnable);
 		GamePlayScene scene = new GamePlayScene();
 		Engine.Step();
 		return scene;
