@@ -1,4 +1,5 @@
 using UnityEngine;
+using Xunit;
 
 // Test helpers: contacts and presses sent as the engine would.
 public static class Host {
@@ -21,5 +22,9 @@ public static class Host {
 		GamePlayScene scene = new GamePlayScene();
 		Engine.Step();
 		return scene;
+	}
+
+	public static void Near (Vector3 expected, Vector3 actual) {
+		Assert.True(Vector3.Distance(expected, actual) < 0.001f, expected + " != " + actual);
 	}
 }
