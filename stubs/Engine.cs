@@ -8,8 +8,8 @@ namespace UnityEngine {
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-		internal static readonly List<KeyValuePair<MonoBehaviour, KeyValuePair<string, double>>> invokes = new List<KeyValuePair<MonoBehaviour, KeyValuePair<string, double>>>();
-		internal static readonly List<KeyValuePair<Object, double>> destroyQueue = new List<KeyValuePair<Object, double>>();
+		internal static readonly List<(MonoBehaviour script, string method, double due)> invokes = new List<(MonoBehaviour, string, double)>();
+		internal static readonly List<(Object target, double due)> destroyQueue = new List<(Object, double)>();
 		internal static double time, sinceLevelLoad;
 		internal static int frame;
 		const double Epsilon = 1e-6;
@@ -39,10 +39,10 @@ namespace UnityEngine {
 				else if (coroutines.Contains(coroutine) && frame >= coroutine.resumeFrame && time >= coroutine.resumeAt - Epsilon)
 					coroutine.Resume();
 			foreach (var invoke in invokes.ToArray())
-				if (time >= invoke.Value.Value - Epsilon) {
+				if (time >= invoke.due - Epsilon) {
 					invokes.Remove(invoke);
-					if (invoke.Key)
-						invoke.Key.Call(invoke.Value.Key);
+					if (invoke.script)
+						invoke.script.Call(invoke.method);
 				}
 			foreach (MonoBehaviour script in Live())
 				if (script.started)
@@ -53,9 +53,9 @@ namespace UnityEngine {
 					script.Call("OnGUI");
 			Event.current.type = EventType.Repaint;
 			foreach (var entry in destroyQueue.ToArray())
-				if (time >= entry.Value - Epsilon) {
+				if (time >= entry.due - Epsilon) {
 					destroyQueue.Remove(entry);
-					entry.Key.DestroyNow();
+					entry.target.DestroyNow();
 				}
 			Input.keysDown.Clear();
 		}
@@ -221,7 +221,7 @@ namespace UnityEngine {
 		public static readonly List<KeyValuePair<Vector3, Vector3>> lines = new List<KeyValuePair<Vector3, Vector3>>();
 
 		public static void Log (object message) { Console.WriteLine(message); }
-		public static void LogError (object message) { Console.Error.WriteLine(message); }
+		internal static void LogError (object message) { Console.Error.WriteLine(message); }
 		public static void DrawLine (Vector3 start, Vector3 end, Color color) { lines.Add(new KeyValuePair<Vector3, Vector3>(start, end)); }
 		public static void DrawRay (Vector3 start, Vector3 direction, Color color) { DrawLine(start, start + direction, color); }
 	}

@@ -67,7 +67,7 @@ namespace UnityEngine {
 			return AngleAxis(y, Vector3.up) * AngleAxis(x, new Vector3(1, 0, 0)) * AngleAxis(z, Vector3.forward);
 		}
 
-		public static Quaternion Euler (Vector3 angles) { return Euler(angles.x, angles.y, angles.z); }
+		internal static Quaternion Euler (Vector3 angles) { return Euler(angles.x, angles.y, angles.z); }
 
 		public Vector3 eulerAngles {
 			get {
