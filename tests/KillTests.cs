@@ -24,6 +24,21 @@ public class KillTests {
 	}
 
 	[Fact]
+	public void EnemyKillTurnsThePlayerAndSwapsCamerasForTwoSeconds () {
+		GamePlayScene scene = Host.Scene(2);
+		GameObject wolf = scene.Animal("wolf", new Vector3(5, 0, 0));
+		wolf.tag = "Enemy";
+		Host.Hit(scene.playerMesh, wolf);
+		Assert.False(scene.collision.cam1.enabled || scene.player.GetComponent<Gorrila>().enabled || scene.hintButton.activeSelf);
+		Host.Near(new Vector3(1, 0, 0), scene.playerMesh.transform.forward);
+		Engine.Run(1.9f);
+		Assert.False(scene.collision.cam1.enabled);
+		Engine.Run(0.2f);
+		Assert.True(scene.collision.cam1.enabled && scene.player.GetComponent<Gorrila>().enabled && scene.hintButton.activeSelf);
+		Host.Near(Vector3.forward, scene.playerMesh.transform.forward);
+	}
+
+	[Fact]
 	public void MeetingEveryObjectiveCompletesTheLevel () {
 		GamePlayScene scene = Host.Scene(4);
 		Host.Press(scene.playButton);
