@@ -3,12 +3,8 @@ using UnityEngine;
 using Xunit;
 
 public class EnemyTests {
-	static GameObject Make (string name, string tag = "Untagged", Transform parent = null) {
-		return GamePlayScene.Make(name, parent, tag);
-	}
-
 	static GameObject Weapon () {
-		GameObject weapon = Make("Sword");
+		GameObject weapon = Host.Make("Sword");
 		weapon.AddComponent<MeshCollider>().isTrigger = true;
 		return weapon;
 	}
@@ -21,18 +17,18 @@ public class EnemyTests {
 	public void EnemyNinjaAttacksNearbyAndDiesWhenBeaten () {
 		GamePlayScene scene = Host.Scene(2);
 		Engine.layers["NinjaLayer"] = 8;
-		GameObject enemy = Make("Enemy", "ENinja");
+		GameObject enemy = Host.Make("Enemy", "ENinja");
 		enemy.layer = 8;
 		enemy.transform.position = new Vector3(0, 0, 5);
 		enemy.AddComponent<BoxCollider>();
 		enemy.AddComponent<Animation>();
-		Make("Marker", "Untagged", enemy.transform);
+		Host.Make("Marker", "Untagged", enemy.transform);
 		ENinjaScript ninja = enemy.AddComponent<ENinjaScript>();
 		ninja.PlayerNinja = scene.playerMesh;
 		ninja.Enemyweapons = new[] { Weapon() };
 		ninja.Playerweapons = new[] { Weapon() };
-		ninja.EnemyHealth = Make("EnemyHealth");
-		ninja.Blood = Make("Blood");
+		ninja.EnemyHealth = Host.Make("EnemyHealth");
+		ninja.Blood = Host.Make("Blood");
 		ninja.scoreObject = scene.collision.scoreObject;
 		ninja.scoretext = scene.scoreText.GetComponent<TextMesh>();
 		ninja.audioScorceGmObj = enemy.AddComponent<AudioSource>();
@@ -77,16 +73,16 @@ public class EnemyTests {
 	public void FightZoneShowsTheDuelWhileTheEnemyLives () {
 		GamePlayScene scene = Host.Scene(2);
 		NinjaAreaHandler.stayy = true;
-		GameObject enemy = Make("Enemy", "ENinja"), zone = Make("Zone");
+		GameObject enemy = Host.Make("Enemy", "ENinja"), zone = Host.Make("Zone");
 		enemy.transform.position = new Vector3(0, 0, 5);
 		NinjaAreaHandler area = zone.AddComponent<NinjaAreaHandler>();
 		area.PlayerNinja = scene.playerMesh;
 		area.EnemyNinja = enemy;
 		area.Playerweapons = new[] { Weapon() };
-		area.EnemyHealth = Make("EH");
-		area.PlayerHealth = Make("PH");
-		area.EnemyHealthbg = Make("EHbg");
-		area.PlayerHealthbg = Make("PHbg");
+		area.EnemyHealth = Host.Make("EH");
+		area.PlayerHealth = Host.Make("PH");
+		area.EnemyHealthbg = Host.Make("EHbg");
+		area.PlayerHealthbg = Host.Make("PHbg");
 		area.AttackButton = scene.attackButton;
 		area.jumpButton = scene.jumpButton;
 		GameObject[] ui = { area.EnemyHealth, area.PlayerHealth, area.EnemyHealthbg, area.PlayerHealthbg, scene.attackButton };
@@ -112,17 +108,17 @@ public class EnemyTests {
 	[Fact]
 	public void SoldierDiesOnceFromTheAttackButtonAndTimeComesBack () {
 		GamePlayScene scene = Host.Scene(2, 1);
-		GameObject soldier = Make("Hunter", "hunt", Make("Hunters", "hunter_parent").transform);
+		GameObject soldier = Host.Make("Hunter", "hunt", Host.Make("Hunters", "hunter_parent").transform);
 		soldier.AddComponent<BoxCollider>();
 		soldier.AddComponent<Animation>();
 		for (int i = 0; i < 4; i++)
-			Make(i == 3 ? "enemy_dot" : "Part", "Untagged", soldier.transform).AddComponent<BoxCollider>();
+			Host.Make(i == 3 ? "enemy_dot" : "Part", "Untagged", soldier.transform).AddComponent<BoxCollider>();
 		SoldierScript script = soldier.AddComponent<SoldierScript>();
 		script.enabled = false;
 		script.BeetAnimationButton = scene.attackButton;
 		script.MainCam = scene.collision.cam1;
 		script.cam2 = scene.collision.cam2;
-		script.Blood = Make("Blood");
+		script.Blood = Host.Make("Blood");
 		script.GorrilaObject = scene.playerMesh;
 		script.scoreObject = scene.collision.scoreObject;
 		script.hintBtn = scene.hintButton;
@@ -149,20 +145,20 @@ public class EnemyTests {
 		GamePlayScene scene = Host.Scene(2);
 		Soldier_Fire[] soldiers = new Soldier_Fire[2];
 		for (int i = 0; i < 2; i++) {
-			GameObject obj = Make("Soldier");
+			GameObject obj = Host.Make("Soldier");
 			obj.transform.position = new Vector3(0, 0, 3 + 50 * i);
 			obj.AddComponent<AudioSource>();
 			obj.AddComponent<Animation>();
 			Soldier_Fire fire = soldiers[i] = obj.AddComponent<Soldier_Fire>();
-			fire.actual_Bulet = Make("Bullet");
+			fire.actual_Bulet = Host.Make("Bullet");
 			fire.actual_Bulet.AddComponent<MeshRenderer>().enabled = false;
-			fire.cube = Make("Muzzle");
+			fire.cube = Host.Make("Muzzle");
 			fire.Wolf_ = scene.playerMesh;
 			fire.wolf_mesh = scene.playerMesh.transform;
 			fire.player = scene.player;
 			fire.cam1 = scene.collision.cam1;
 			fire.cam2 = scene.collision.cam2;
-			fire.bulet_move_to = Make("Target").transform;
+			fire.bulet_move_to = Host.Make("Target").transform;
 			fire.bulet_move_to.position = new Vector3(0, 0, 1);
 		}
 		Engine.Run(1.9f);
@@ -179,7 +175,7 @@ public class EnemyTests {
 		Assert.Equal("Game Over", Application.loadedLevelName);
 		Assert.Equal("over", PlayerPrefs.GetString("GameOver"));
 		Assert.Equal(new[] { 1f, 0f }, new[] { soldiers[0].chek, soldiers[1].chek });
-		Host.Hit(soldiers[0].gameObject, Make("Goat", "Goat"));
+		Host.Hit(soldiers[0].gameObject, Host.Make("Goat", "Goat"));
 		Assert.True(scene.collision.cam2.enabled && !scene.collision.cam1.enabled);
 	}
 
@@ -191,7 +187,7 @@ public class EnemyTests {
 		animal.AddComponent<StaticGoatCollision>().dieAnimation = new AnimationClip { name = "Die" };
 		Host.Hit(animal, new GameObject("Rock"));
 		Assert.False(animal.animation.isPlaying);
-		Host.Hit(animal, Make("Goat", "Goat"));
+		Host.Hit(animal, Host.Make("Goat", "Goat"));
 		Assert.True(animal.animation.IsPlaying("Die"));
 	}
 }

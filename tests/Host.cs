@@ -11,6 +11,10 @@ public static class Host {
 		target.SendMessage(message, other.collider ?? other.AddComponent<BoxCollider>(), SendMessageOptions.DontRequireReceiver);
 	}
 
+	public static GameObject Make (string name, string tag = "Untagged", Transform parent = null) {
+		return GamePlayScene.Make(name, parent, tag);
+	}
+
 	public static void Press (GameObject button) {
 		button.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
 	}

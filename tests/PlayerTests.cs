@@ -2,10 +2,6 @@ using UnityEngine;
 using Xunit;
 
 public class PlayerTests {
-	static GameObject Make (string name, string tag = "Untagged") {
-		return GamePlayScene.Make(name, null, tag);
-	}
-
 	static bool Control (GamePlayScene scene) {
 		return scene.player.GetComponent<Gorrila>().enabled;
 	}
@@ -42,10 +38,10 @@ public class PlayerTests {
 	[Fact]
 	public void ClimbLiftsThePlayerUntilTheRoof () {
 		GamePlayScene scene = Host.Scene(2);
-		GameObject roof = Make("Roof", "roofstay");
+		GameObject roof = Host.Make("Roof", "roofstay");
 		roof.AddComponent<BoxCollider>().enabled = false;
 		roof.transform.position = new Vector3(0, 10, 0);
-		Host.Touch(scene.playerMesh, Make("RoofUp", "roofup"));
+		Host.Touch(scene.playerMesh, Host.Make("RoofUp", "roofup"));
 		Assert.True(roof.collider.enabled);
 		Assert.False(Control(scene) || Buttons(scene));
 		Assert.True(scene.playerMesh.animation.IsPlaying("M_Climb_up"));
@@ -61,7 +57,7 @@ public class PlayerTests {
 	[Fact]
 	public void JumpMovesForwardThenGivesControlBack () {
 		GamePlayScene scene = Host.Scene(2);
-		Host.Touch(scene.playerMesh, Make("Jump", "jumpup"));
+		Host.Touch(scene.playerMesh, Host.Make("Jump", "jumpup"));
 		Assert.True(scene.playerMesh.animation.IsPlaying("M_Jump_runing"));
 		Engine.Run(0.35f);
 		Assert.Equal(0, scene.player.transform.position.z);
@@ -77,7 +73,7 @@ public class PlayerTests {
 	public void WeaponBoxOpensAndGivesTheWeapons () {
 		NewObjeciveScript.collectWeapon = false;
 		GamePlayScene scene = Host.Scene(1);
-		GameObject box = Make("WeaponBox", "boxweapon"), lid = GamePlayScene.Make("upperbox", box.transform), point = Make("WeaponPoint", "weaponpoint");
+		GameObject box = Host.Make("WeaponBox", "boxweapon"), lid = GamePlayScene.Make("upperbox", box.transform), point = Host.Make("WeaponPoint", "weaponpoint");
 		Host.Touch(scene.playerMesh, point);
 		Assert.False(point.activeSelf || scene.arrow.activeSelf || Control(scene) || Buttons(scene));
 		Engine.Run(1.1f);
@@ -92,14 +88,14 @@ public class PlayerTests {
 	[Fact]
 	public void RopeSlideMovesThePlayerUntilRopeDown () {
 		GamePlayScene scene = Host.Scene(2);
-		GameObject rope = Make("Rope", "ropesliding");
+		GameObject rope = Host.Make("Rope", "ropesliding");
 		Host.Touch(scene.playerMesh, rope);
 		Assert.Equal(1.3f, scene.player.transform.position.y, 3);
 		Assert.False(rope.activeSelf || scene.collision.cam1.enabled || Control(scene));
 		Assert.True(scene.collision.cam2.enabled);
 		Engine.Run(0.5f);
 		Assert.InRange(scene.player.transform.position.z, 5, 7);
-		Host.Touch(scene.playerMesh, Make("RopeDown", "ropedown"));
+		Host.Touch(scene.playerMesh, Host.Make("RopeDown", "ropedown"));
 		Assert.True(scene.collision.cam1.enabled && Control(scene) && Buttons(scene));
 		Assert.False(scene.collision.cam2.enabled);
 		Assert.Equal(0, scene.player.transform.eulerAngles.y, 3);
@@ -108,7 +104,7 @@ public class PlayerTests {
 	[Fact]
 	public void MapArrowSlideAndWaterMarkers () {
 		GamePlayScene scene = Host.Scene(2);
-		GameObject map = Make("mapPlace", "mapPlace"), marker = Make("ArrowMarker", "arrow"), slide = Make("Slide", "slide");
+		GameObject map = Host.Make("mapPlace", "mapPlace"), marker = Host.Make("ArrowMarker", "arrow"), slide = Host.Make("Slide", "slide");
 		Host.Touch(scene.playerMesh, map);
 		Assert.True(scene.collision.mapCamera.activeSelf);
 		Assert.False(map.activeSelf);
@@ -120,14 +116,14 @@ public class PlayerTests {
 		Host.Touch(scene.playerMesh, slide, "OnTriggerExit");
 		Assert.True(scene.collision.cam1.enabled && !scene.collision.cam2.enabled);
 		GorrilaCollisionScript.waterCheck = false;
-		Host.Touch(scene.playerMesh, Make("Water", "water"), "OnTriggerStay");
+		Host.Touch(scene.playerMesh, Host.Make("Water", "water"), "OnTriggerStay");
 		Assert.True(GorrilaCollisionScript.waterCheck);
 	}
 
 	[Fact]
 	public void AttackingNinjaDrainsHealthUntilGameOver () {
 		GamePlayScene scene = Host.Scene(2);
-		GameObject ninja = Make("EnemyNinja", "ENinja");
+		GameObject ninja = Host.Make("EnemyNinja", "ENinja");
 		ninja.AddComponent<Animation>()["Attack"].wrapMode = WrapMode.Loop;
 		scene.collision.EnemyNinja = new[] { ninja };
 		Transform health = scene.collision.PlayerHealth.transform;
@@ -161,7 +157,7 @@ public class PlayerTests {
 		Assert.Equal("1/3", scene.objectives.HunterObjective.GetComponentInChildren<TextMesh>().text);
 		Host.Hit(scene.playerMesh, hunter, "OnCollisionExit");
 		Assert.False(scene.attackButton.activeSelf);
-		Host.Hit(scene.playerMesh, Make("Entry Stair"));
+		Host.Hit(scene.playerMesh, Host.Make("Entry Stair"));
 		Assert.Equal(1, GorrilaCollisionScript.HomeEntranceChek);
 	}
 }

@@ -10,10 +10,6 @@ public class HitRecorder : MonoBehaviour {
 }
 
 public class SecondPartTests {
-	static GameObject Make (string name, string tag = "Untagged", Transform parent = null) {
-		return GamePlayScene.Make(name, parent, tag);
-	}
-
 	static int Clones (string tag) {
 		return GameObject.FindGameObjectsWithTag(tag).Length - 1;
 	}
@@ -21,7 +17,7 @@ public class SecondPartTests {
 	[Fact]
 	public void StartMenuDrawsItselfAndStartsOnTheButton () {
 		Engine.Reset();
-		StartScreen menu = Make("Menu").AddComponent<StartScreen>();
+		StartScreen menu = Host.Make("Menu").AddComponent<StartScreen>();
 		menu.background = new Texture();
 		menu.pointer = new Texture();
 		Event.current.mousePosition = new Vector2(100, 200);
@@ -43,7 +39,7 @@ public class SecondPartTests {
 	[Fact]
 	public void WeaponsCycleAndFireAtTheirRate () {
 		Engine.Reset();
-		GameObject gun = Make("Gun"), flashlight = Make("Flashlight", "Untagged", gun.transform), launcher = Make("Launcher", "Untagged", gun.transform), shot = Make("Shot", "Shot");
+		GameObject gun = Host.Make("Gun"), flashlight = Host.Make("Flashlight", "Untagged", gun.transform), launcher = Host.Make("Launcher", "Untagged", gun.transform), shot = Host.Make("Shot", "Shot");
 		gun.AddComponent<BoxCollider>();
 		gun.AddComponent<TriggerFinger>();
 		gun.transform.rotation = Quaternion.Euler(0, 90, 0);
@@ -85,11 +81,11 @@ public class SecondPartTests {
 	[Fact]
 	public void ProjectileHitsExplodeUnlessTheTargetIsKept () {
 		Engine.Reset();
-		GameObject explosion = Make("Explosion", "Explosion"), target = Make("Target"), wall = Make("Wall", "Don't Destroy");
+		GameObject explosion = Host.Make("Explosion", "Explosion"), target = Host.Make("Target"), wall = Host.Make("Wall", "Don't Destroy");
 		target.AddComponent<HitRecorder>();
 		GameObject[] shots = new GameObject[2];
 		for (int i = 0; i < 2; i++) {
-			shots[i] = Make("Shot");
+			shots[i] = Host.Make("Shot");
 			shots[i].AddComponent<Rigidbody>();
 			shots[i].AddComponent<AudioSource>();
 			ProjectileHandler handler = shots[i].AddComponent<ProjectileHandler>();
@@ -111,12 +107,12 @@ public class SecondPartTests {
 	[Fact]
 	public void RocksDropFromTheirPrefabs () {
 		Engine.Reset();
-		RockDropper dropper = Make("Dropper").AddComponent<RockDropper>();
+		RockDropper dropper = Host.Make("Dropper").AddComponent<RockDropper>();
 		dropper.prefabs = new Transform[5];
 		for (int i = 0; i < 5; i++)
-			(dropper.prefabs[i] = Make("Rock" + i, "Rock").transform).gameObject.AddComponent<Rigidbody>();
-		Rocks rocks = Make("Rocks").AddComponent<Rocks>();
-		rocks.prefab = Make("Boulder", "Boulder").transform;
+			(dropper.prefabs[i] = Host.Make("Rock" + i, "Rock").transform).gameObject.AddComponent<Rigidbody>();
+		Rocks rocks = Host.Make("Rocks").AddComponent<Rocks>();
+		rocks.prefab = Host.Make("Boulder", "Boulder").transform;
 		rocks.prefab.position = new Vector3(0, 9, 0);
 		Engine.Step();
 		for (int i = 0; i < 20; i++)
@@ -137,14 +133,14 @@ public class SecondPartTests {
 	[Fact]
 	public void SmallSecondPartScripts () {
 		Engine.Reset();
-		SentryGun sentry = Make("Sentry").AddComponent<SentryGun>();
-		sentry.target = Make("Player").transform;
+		SentryGun sentry = Host.Make("Sentry").AddComponent<SentryGun>();
+		sentry.target = Host.Make("Player").transform;
 		sentry.target.position = new Vector3(10, 0, 0);
-		ScoreKeeper keeper = Make("Score").AddComponent<ScoreKeeper>();
-		GameObject temporary = Make("Temporary");
-		Make("Child", "Untagged", temporary.transform);
+		ScoreKeeper keeper = Host.Make("Score").AddComponent<ScoreKeeper>();
+		GameObject temporary = Host.Make("Temporary");
+		Host.Make("Child", "Untagged", temporary.transform);
 		temporary.AddComponent<TimedDestroy>().delay = 1;
-		GameObject water = Make("Water");
+		GameObject water = Host.Make("Water");
 		water.AddComponent<MeshRenderer>();
 		UV_Scroller scroller = water.AddComponent<UV_Scroller>();
 		scroller.scrollSpeedU = 0.5f;
