@@ -49,8 +49,10 @@ namespace UnityEngine {
 					script.Call("LateUpdate");
 			GUI.drawn.Clear();
 			foreach (MonoBehaviour script in Live())
-				if (script.started)
+				if (script.started) {
+					GUI.color = Color.white;
 					script.Call("OnGUI");
+				}
 			Event.current.type = EventType.Repaint;
 			foreach (var entry in destroyQueue.ToArray())
 				if (time >= entry.due - Epsilon) {

@@ -17,6 +17,10 @@ public class EnemyTests {
 	public void EnemyNinjaAttacksNearbyAndDiesWhenBeaten () {
 		GamePlayScene scene = Host.Scene(2);
 		Engine.layers["NinjaLayer"] = 8;
+		GameObject guard = Host.Make("Guard");
+		guard.layer = 8;
+		guard.transform.position = new Vector3(0, 0, -3.5f);
+		guard.AddComponent<BoxCollider>();
 		GameObject enemy = Host.Make("Enemy", "ENinja");
 		enemy.layer = 8;
 		enemy.transform.position = new Vector3(0, 0, 5);
@@ -161,6 +165,11 @@ public class EnemyTests {
 			fire.bulet_move_to = Host.Make("Target").transform;
 			fire.bulet_move_to.position = new Vector3(0, 0, 1);
 		}
+		Engine.Run(1);
+		soldiers[0].transform.position = new Vector3(0, 0, 30);
+		Engine.Run(1.5f);
+		Assert.Null(GameObject.Find("Bullet(Clone)"));
+		soldiers[0].transform.position = new Vector3(0, 0, 3);
 		Engine.Run(1.9f);
 		Assert.Null(GameObject.Find("Bullet(Clone)"));
 		Engine.Run(0.2f);

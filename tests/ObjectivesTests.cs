@@ -42,6 +42,9 @@ public class ObjectivesTests {
 		Assert.Equal("Game Over", Application.loadedLevelName);
 		Assert.Equal("LevelComplete", PlayerPrefs.GetString("GameOver"));
 		Assert.Equal(scene.scoreText.GetComponent<ScoreScript>().score, PlayerPrefs.GetInt("Earning"));
+		o = Host.Scene(1).objectives;
+		Assert.Equal(1, o.HunterObjective.transform.position.x);
+		Assert.Equal("x3", Text(o.HunterObjective));
 	}
 
 	[Fact]

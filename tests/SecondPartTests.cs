@@ -30,6 +30,7 @@ public class SecondPartTests {
 		Event.current.type = EventType.MouseDown;
 		Engine.Step();
 		Assert.Null(Application.loadedLevelName);
+		Assert.Equal(new[] { Color.white, Color.green }, new[] { GUI.drawn[0].color, GUI.drawn[5].color });
 		Event.current.type = EventType.MouseDown;
 		Event.current.mousePosition = new Vector2(400, 500);
 		Engine.Step();

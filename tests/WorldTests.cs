@@ -40,6 +40,10 @@ public class WorldTests {
 		Assert.Equal(1, walk.currentNodeIndex);
 		Engine.Step();
 		Assert.NotEqual(stopped, fox.transform.position);
+		pathWay.isCircular = false;
+		Engine.Run(1);
+		Assert.Equal(2, walk.currentNodeIndex);
+		Assert.True(Vector3.Distance(nodes[2].position, fox.transform.position) < 2);
 	}
 
 	[Fact]
@@ -115,6 +119,9 @@ public class WorldTests {
 	[Fact]
 	public void ScreenHelpersScaleToTheScreen () {
 		Engine.Reset();
+		Transform icon = Make("Icon").transform;
+		icon.localScale = new Vector3(2, 2, 1);
+		Assert.Equal(new[] { 2f, 2f }, new[] { Utils.getMultiObjectX(icon), Utils.getMultiObjectY(icon) });
 		Screen.SetResolution(1280, 720, false);
 		Assert.Equal(new[] { 640f, 360f, 640f, 360f }, new[] { Utils.getX(480), Utils.getY(320), Utils.percX(480), Utils.percY(320) });
 		Assert.Equal(1.185f, Utils.getVector3(new Vector3(1, 2, 3)).x, 3);

@@ -397,7 +397,9 @@ int score = 15;
 						Debug.Log ("hunt");
 						if (collision.collider.gameObject != lastHitObject) {
 								lastHitObject = collision.collider.gameObject;
-								GoatCollisionWithObjectType_?.Invoke (lastHitObject);
+								if (GoatCollisionWithObjectType_ != null) {
+									GoatCollisionWithObjectType_ (lastHitObject);
+								}
 						}
 					}
 				}
@@ -423,7 +425,9 @@ int score = 15;
 						if (collision.collider.gameObject != lastHitObject) {
 								lastHitObject = collision.collider.gameObject;
 								goatCollidedWithObjectType (collision.collider.transform.parent.tag);
-								GoatCollisionWithObjectType_?.Invoke (lastHitObject);
+								if (GoatCollisionWithObjectType_ != null) {
+									GoatCollisionWithObjectType_ (lastHitObject);
+								}
 						}
 			
 						if (collision.collider.gameObject.name.Equals ("LION")) {

@@ -156,8 +156,7 @@ public class Objectives : MonoBehaviour {
 						// Logs the value before assignment, so it prints -1.
 						Debug.Log ("its a hunter count"+HunterCount);
 						HunterCount =3;
-						lionObjective.transform.position = place1.transform.position;
-						deerObjective.transform.position = place2.transform.position;
+						HunterObjective.transform.position = place1.transform.position;
 						break;
 
 				case 2:

@@ -43,12 +43,12 @@ public class Soldier_Fire : MonoBehaviour
 		// While the gorilla is in range and not playing Run, a new Delay starts every frame; chek
 		// lets only the first to finish fire.
 		if (distance_player < radius_player && !Wolf_.animation.IsPlaying ("Run")) {
-			StartCoroutine (Delay ());
+			StartCoroutine ("Delay");
 
 
 		}
 		else {
-			StopCoroutine (Delay ());
+			StopCoroutine ("Delay");
 		}
 	}
 	void OnCollisionEnter (Collision collision)

@@ -86,7 +86,7 @@ public class Utils
 	public static float getMultiObjectY (Transform obj)
 	{
 		float y = obj.localScale.y;
-		return y * 960 / 640 * (UnityEngine.Screen.width) / UnityEngine.Screen.height;
+		return y * 960 / 640 * (UnityEngine.Screen.height) / UnityEngine.Screen.width;
 	}
 
 	public static float getMultiObjPosX (float x)

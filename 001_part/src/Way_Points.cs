@@ -75,13 +75,13 @@ public class Way_Points : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Advances within 2 units of the current node; circular paths go back to node 0 when the index
-	/// reaches the last node.
+	/// Advances within 2 units of the current node, up to the last node; circular paths go back to
+	/// node 0 when the index reaches the last node.
 	/// </summary>
 	void checkAndChangeNextNode() 
 	{
 		//if the train is within a specified distance of the current node assigned to the objectToMoveTowards, 
-		if ((transform.position - path.nodes [currentNodeIndex].transform.position).magnitude < 2) {
+		if ((transform.position - path.nodes [currentNodeIndex].transform.position).magnitude < 2 && currentNodeIndex < path.nodes.Length - 1) {
 			//The current node plus one is assigned to currentNodeIndex
 			currentNodeIndex++;
 			objectToMoveTowards = path.nodes [currentNodeIndex];
