@@ -21,6 +21,8 @@ public class KillTests {
 		Assert.Equal("20", scene.scoreText.GetComponent<TextMesh>().text);
 		Host.Press(scene.helpButton);
 		Assert.Equal("1/1", scene.objectives.lionObjective.GetComponentInChildren<TextMesh>().text);
+		Host.Hit(scene.playerMesh, scene.Animal("zebra", Vector3.zero));
+		Assert.Equal(45, PlayerPrefs.GetInt("scoreValue"));
 	}
 
 	[Fact]

@@ -132,6 +132,8 @@ public class PlayerTests {
 		ninja.animation.Play("Attack");
 		Host.Hit(scene.playerMesh, ninja);
 		Assert.Equal(1 - 0.2f / 60, health.localScale.x, 4);
+		Host.Hit(scene.playerMesh, ninja, "OnCollisionStay");
+		Assert.Equal(1 - 0.4f / 60, health.localScale.x, 4);
 		health.localScale = new Vector3(0.012f, 1, 1);
 		Host.Hit(scene.playerMesh, ninja);
 		Assert.Equal("Untagged", ninja.tag);

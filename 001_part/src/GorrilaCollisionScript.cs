@@ -521,6 +521,13 @@ int score = 15;
 					Application.LoadLevel("Game Over");
 				}
 
+	void OnCollisionStay (Collision collision) {
+				// A lasting contact with an enemy ninja keeps draining health every frame.
+				if (collision.collider.tag == "ENinja") {
+						OnCollisionEnter (collision);
+				}
+	}
+
 	void OnCollisionExit (Collision collision) {
 
 				// Leaving any collision hides the attack button unless the shield sequence has

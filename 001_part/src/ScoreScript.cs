@@ -26,10 +26,12 @@ public class ScoreScript : MonoBehaviour
 
 	/// <summary>
 	/// Scores by the tag of the hit object's parent, so the collider must have a parent. An
-	/// unlisted tag adds nothing but still rewrites the text and the saved score.
+	/// unlisted tag adds nothing but still rewrites the text. The saved score grows by the same
+	/// points, so what other scripts add to it stays.
 	/// </summary>
 	public void goatCollidedWithObjectType (GameObject collisionObject)
 	{
+		int scoreBefore = score;
 		string objectTag = collisionObject.transform.parent.tag;
 		switch (objectTag) {
 
@@ -111,7 +113,7 @@ public class ScoreScript : MonoBehaviour
 		}
 		gameObject.GetComponent<TextMesh> ().text = score.ToString ();
 
-		PlayerPrefs.SetInt ("scoreValue", score);
+		PlayerPrefs.SetInt ("scoreValue", PlayerPrefs.GetInt ("scoreValue") + score - scoreBefore);
 		PlayerPrefs.Save ();
 	}
 
