@@ -219,7 +219,7 @@ namespace UnityEngine {
 	}
 
 	public static class Debug {
-		// Host part: this frame's segments (start, end, colour).
+		// Host part: this frame's segments (start, end).
 		public static readonly List<KeyValuePair<Vector3, Vector3>> lines = new List<KeyValuePair<Vector3, Vector3>>();
 
 		public static void Log (object message) { Console.WriteLine(message); }
