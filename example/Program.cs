@@ -168,6 +168,7 @@ public class GamePlayScene {
 		Way_Points walk = animal.AddComponent<Way_Points>();
 		walk.path = path.GetComponent<PathWay>();
 		walk.objectToMoveTowards = path.transform.GetChild(0);
+		walk.isCustomStart = true;
 		walk.speed = 3;
 		walk.turnSpeed = 5;
 		return animal;

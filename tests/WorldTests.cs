@@ -23,7 +23,9 @@ public class WorldTests {
 			walk.objectToMoveTowards = nodes[0];
 			walk.speed = walk.turnSpeed = 60;
 		}
+		walk.isCustomStart = true;
 		Engine.Step();
+		Assert.Equal(Vector3.zero, lion.transform.position);
 		Assert.Equal(nodes, pathWay.nodes);
 		Assert.Contains(new System.Collections.Generic.KeyValuePair<Vector3, Vector3>(new Vector3(10, 1, 10), new Vector3(10, 1, 0)), Debug.lines);
 		Assert.True(lion.animation.IsPlaying("run") && fox.animation.IsPlaying("run_fast"));

@@ -15,7 +15,7 @@ public class Way_Points : MonoBehaviour
 	public bool isCustomStart;
 	private bool follow = true;
 
-	void start ()
+	void Start ()
 		{
 	
 			follow = false;
