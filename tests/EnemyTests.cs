@@ -39,6 +39,11 @@ public class EnemyTests {
 		ninja.ninClip = new[] { new AudioClip() };
 		Engine.Run(1);
 		Assert.False(enemy.animation.isPlaying);
+		guard.transform.position = new Vector3(0, 0, -1.5f);
+		enemy.transform.position = new Vector3(0, 0, 3.5f);
+		Engine.Step();
+		Assert.False(enemy.animation.isPlaying);
+		guard.transform.position = new Vector3(0, 0, -3.5f);
 		enemy.transform.position = new Vector3(0, 0, 1.5f);
 		Engine.Step();
 		Assert.True(PlaysOneOf(enemy, "S_1H_5X_Combo", "S_1H_360_Jump_swing", "S_1H_sword_parry_low_front", "S_1H_sword_swing_high_straight_down", "S_1H_sword_swing_right", "S_1H_sword_thrust", "S_2W_L_parry_mid_front", "S_2W_L_swing_right", "S_2W_R_parry_front", "S_2W_R_swing_left", "S_2W_R_swing_right", "S_2W_scissors_bow", "S_2W_Smash Frenzy_on_place", "S_2W_windmill_bow_01", "S_arm_kick_right"));

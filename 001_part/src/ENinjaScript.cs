@@ -79,7 +79,7 @@ if(attackRange.Length > 0)
 	
 	for (int i = 0; i < attackRange.Length; i++)
                 {
-		float dist = Vector3.Distance(attackRange[i].gameObject.transform.position, PlayerNinja.transform.position);
+		float dist = Vector3.Distance(gameObject.transform.position, PlayerNinja.transform.position);
 // An untagged player or enemy counts as out of the fight; the death branch below clears this
 // enemy's tag so a dead enemy never attacks again.
 if(dist < 2f && PlayerNinja.tag != "Untagged" &&  gameObject.tag != "Untagged" && pausCheck != true){
