@@ -62,6 +62,8 @@ public class EnemyTests {
 		NewObjeciveScript.collectWeapon = true;
 		Host.Hit(enemy, scene.playerMesh);
 		Assert.Equal(1 - 1 / 60f, ninja.EnemyHealth.transform.localScale.x, 4);
+		Host.Hit(enemy, scene.playerMesh, "OnCollisionStay");
+		Assert.Equal(1 - 2 / 60f, ninja.EnemyHealth.transform.localScale.x, 4);
 		ninja.EnemyHealth.transform.localScale = new Vector3(0.02f, 1, 1);
 		scene.player.GetComponent<Gorrila>().enabled = false;
 		int ninjas = NewObjeciveScript.totalNinjaCount, score = PlayerPrefs.GetInt("scoreValue");

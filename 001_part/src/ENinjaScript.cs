@@ -139,8 +139,8 @@ if(dist < 2f && PlayerNinja.tag != "Untagged" &&  gameObject.tag != "Untagged" &
 			if(EnemyHealth.transform.localScale.x >= 0.01f && PlayerNinja.animation.isPlaying && NewObjeciveScript.collectWeapon == true) {
 
 			print("enemy health is decresing");
-			// Health is the bar's x scale, shrinking by deltaTime per contact; at 60 fps one hit
-			// removes about 0.017.
+			// Health is the bar's x scale, shrinking by deltaTime each frame of contact; at 60 fps
+			// one frame removes about 0.017.
 			EnemyHealth.transform.localScale= EnemyHealth.transform.localScale + new Vector3(-1 * Time.deltaTime,0,0 );
 					 GameObject effect = Instantiate(Blood, gameObject.transform.position, gameObject.transform.rotation) as GameObject;
 				Destroy(effect, 0.3f);
@@ -188,6 +188,14 @@ if(dist < 2f && PlayerNinja.tag != "Untagged" &&  gameObject.tag != "Untagged" &
 				StartCoroutine(desObj());
 			}
 			
+		}
+	}
+
+	void OnCollisionStay(Collision other)
+	{
+		// A lasting contact with the player keeps draining health every frame.
+		if(other.collider.tag == "Ninja"){
+			OnCollisionEnter(other);
 		}
 	}
 
