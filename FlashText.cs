@@ -11,7 +11,7 @@ public class FlashText : MonoBehaviour
 
 	private void Start() {
 		// Subscribed here and removed in OnDestroy so the static event holds no destroyed handler.
-		GorrilaCollisionScript.GoatCollisionWithObjectType_ += goatCollidedWithObjectType;
+		GorrilaCollisionScript.GoatCollisionWithObjectType += goatCollidedWithObjectType;
 	}
 	private void Update () 
 	{
@@ -19,7 +19,7 @@ public class FlashText : MonoBehaviour
 	}
 
 	private void OnDestroy() {
-		GorrilaCollisionScript.GoatCollisionWithObjectType_ -= goatCollidedWithObjectType;
+		GorrilaCollisionScript.GoatCollisionWithObjectType -= goatCollidedWithObjectType;
 	}
 
 	public void goatCollidedWithObjectType(GameObject collisionObject) {

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class GorrilaCollisionScript : MonoBehaviour
 {
 int score = 15;
-	public static event System.Action<GameObject> GoatCollisionWithObjectType_;
+	public static event System.Action<GameObject> GoatCollisionWithObjectType;
 	public static int col_chek=0;
 
 
@@ -397,8 +397,8 @@ int score = 15;
 						Debug.Log ("hunt");
 						if (collision.collider.gameObject != lastHitObject) {
 								lastHitObject = collision.collider.gameObject;
-								if (GoatCollisionWithObjectType_ != null) {
-									GoatCollisionWithObjectType_ (lastHitObject);
+								if (GoatCollisionWithObjectType != null) {
+									GoatCollisionWithObjectType (lastHitObject);
 								}
 						}
 					}
@@ -425,8 +425,8 @@ int score = 15;
 						if (collision.collider.gameObject != lastHitObject) {
 								lastHitObject = collision.collider.gameObject;
 								goatCollidedWithObjectType (collision.collider.transform.parent.tag);
-								if (GoatCollisionWithObjectType_ != null) {
-									GoatCollisionWithObjectType_ (lastHitObject);
+								if (GoatCollisionWithObjectType != null) {
+									GoatCollisionWithObjectType (lastHitObject);
 								}
 						}
 			

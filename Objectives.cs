@@ -81,7 +81,7 @@ public class Objectives : MonoBehaviour {
 		objective_chek = 0;
 		gamePlayScript = this.gameObject.GetComponent<GamePlay>();
 		gamePlayScript.joyStick.GetComponent<JoyStick> ().joystickEnabled = false;
-		GorrilaCollisionScript.GoatCollisionWithObjectType_ += goatCollidedWithObjectType;
+		GorrilaCollisionScript.GoatCollisionWithObjectType += goatCollidedWithObjectType;
 		playButton.GetComponent<DialogButton> ().TouchDown_Click_Event += playGameButtonAction;
 		helpButton.GetComponent<DialogButton> ().TouchDown_Click_Event += helpGameButtonAction;
 		int currentLevel = PlayerPrefs.GetInt("Level");
@@ -693,7 +693,7 @@ public class Objectives : MonoBehaviour {
 	
 		// Unsubscribes from the static event so a disabled or destroyed instance is not called on
 		// later collisions.
-		GorrilaCollisionScript.GoatCollisionWithObjectType_ -= goatCollidedWithObjectType;
+		GorrilaCollisionScript.GoatCollisionWithObjectType -= goatCollidedWithObjectType;
 	}
 
 

@@ -14,7 +14,7 @@ public class ScoreScript : MonoBehaviour
 	/// </summary>
 	void Start ()
 	{
-		GorrilaCollisionScript.GoatCollisionWithObjectType_ += 	goatCollidedWithObjectType;
+		GorrilaCollisionScript.GoatCollisionWithObjectType += 	goatCollidedWithObjectType;
 		PlayerPrefs.SetInt ("scoreValue", 0);
 		PlayerPrefs.Save ();
 	}
@@ -119,6 +119,6 @@ public class ScoreScript : MonoBehaviour
 
 	void OnDisable ()
 	{
-		GorrilaCollisionScript.GoatCollisionWithObjectType_ -= goatCollidedWithObjectType;
+		GorrilaCollisionScript.GoatCollisionWithObjectType -= goatCollidedWithObjectType;
 	}
 }
