@@ -25,7 +25,7 @@ public class ENinjaScript : MonoBehaviour {
 
 	private int enemyLayer;
 
-	public static bool hello = false;
+	public static bool keepCameraOffset = false;
 
 	public enum EnemyType{
 		Ninja,
@@ -41,7 +41,7 @@ public class ENinjaScript : MonoBehaviour {
 	void Start () {
 
 		enemyLayer = (1 << LayerMask.NameToLayer ("NinjaLayer"));
-		hello =false;
+		keepCameraOffset =false;
 
 	}
 
@@ -200,8 +200,8 @@ if(dist < 2f && PlayerNinja.tag != "Untagged" &&  gameObject.tag != "Untagged" &
 	}
 
 	/// <summary>
-	/// Restores normal time and, unless hello is set, resets the camera's rotation offset two
-	/// seconds after the kill.
+	/// Restores normal time and, unless keepCameraOffset is set, resets the camera's rotation
+	/// offset two seconds after the kill.
 	/// </summary>
 	IEnumerator desObj()
 	{
@@ -210,7 +210,7 @@ if(dist < 2f && PlayerNinja.tag != "Untagged" &&  gameObject.tag != "Untagged" &
 		
 		Time.timeScale = 1;
 		
-		if(hello == false){
+		if(keepCameraOffset == false){
 			Camera.main.GetComponent<SmoothFollowCSharp>().rotationOffset  = 0;
 		}
 	}

@@ -21,7 +21,7 @@ public class NinjaAreaHandler : MonoBehaviour {
     /// Static, so it is shared by every instance of this handler; it lets the camera turn happen
     /// once per entry and is reset to true on exit.
     /// </summary>
-    public static bool stayy = true;
+    public static bool turnCameraOnEntry = true;
 	bool animWait = true;
 	string[] PlayerAnims   = new string[] {"S_1H_5X_Combo","S_1H_360_Jump_swing", "S_1H_sword_parry_low_front", "S_1H_sword_swing_high_straight_down",
 		                          "S_1H_sword_swing_right","S_1H_sword_thrust","S_2W_L_parry_mid_front","S_2W_L_swing_right","S_2W_R_parry_front",
@@ -61,15 +61,15 @@ public class NinjaAreaHandler : MonoBehaviour {
 			ww.GetComponent<MeshCollider>().isTrigger = false;
 			ww.GetComponent<MeshCollider>().enabled = true;
 			}
-			Debug.Log("stay: "+stayy);
-            if(stayy){
-			Debug.Log("is hello:"+ENinjaScript.hello);
-            if(!ENinjaScript.hello){	
+			Debug.Log("turn camera on entry: "+turnCameraOnEntry);
+            if(turnCameraOnEntry){
+			Debug.Log("keep camera offset: "+ENinjaScript.keepCameraOffset);
+            if(!ENinjaScript.keepCameraOffset){	
             // -90 turns the follow camera side-on for the duel; it is skipped while
-            // ENinjaScript.hello is set, and exit restores 0 under the same condition.
+            // ENinjaScript.keepCameraOffset is set, and exit restores 0 under the same condition.
             Camera.main.GetComponent<SmoothFollowCSharp>().rotationOffset = -90f;
 			}
-            stayy = false;
+            turnCameraOnEntry = false;
 			}
         }
 	}
@@ -106,10 +106,10 @@ public class NinjaAreaHandler : MonoBehaviour {
 	{
 		if(OtherTrigger.gameObject.collider.tag == "Ninja")
 		{
-        	if(!ENinjaScript.hello){
+        	if(!ENinjaScript.keepCameraOffset){
 			Camera.main.GetComponent<SmoothFollowCSharp>().rotationOffset = 0f;
 			}
-			stayy = true;
+			turnCameraOnEntry = true;
 			EnemyHealth.SetActive(false);
 			PlayerHealth.SetActive(false);
         	EnemyHealthbg.SetActive(false);

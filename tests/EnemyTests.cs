@@ -83,7 +83,7 @@ public class EnemyTests {
 	[Fact]
 	public void FightZoneShowsTheDuelWhileTheEnemyLives () {
 		GamePlayScene scene = Host.Scene(2);
-		NinjaAreaHandler.stayy = true;
+		NinjaAreaHandler.turnCameraOnEntry = true;
 		GameObject enemy = Host.Make("Enemy", "ENinja"), zone = Host.Make("Zone");
 		enemy.transform.position = new Vector3(0, 0, 5);
 		NinjaAreaHandler area = zone.AddComponent<NinjaAreaHandler>();
@@ -111,7 +111,7 @@ public class EnemyTests {
 		Assert.True(Array.TrueForAll(ui, o => !o.activeSelf) && scene.jumpButton.activeSelf);
 		Host.Touch(zone, scene.playerMesh, "OnTriggerExit");
 		Assert.Equal(0, Camera.main.GetComponent<SmoothFollowCSharp>().rotationOffset);
-		Assert.True(area.Playerweapons[0].collider.isTrigger && !area.Playerweapons[0].collider.enabled && NinjaAreaHandler.stayy);
+		Assert.True(area.Playerweapons[0].collider.isTrigger && !area.Playerweapons[0].collider.enabled && NinjaAreaHandler.turnCameraOnEntry);
 		Host.Touch(zone, scene.playerMesh);
 		Assert.True(Array.TrueForAll(ui, o => !o.activeSelf));
 	}
