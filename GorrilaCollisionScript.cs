@@ -128,7 +128,7 @@ int score = 15;
 		GameObject.Find ("AS_Bullet(Clone)").transform.GetChild (0).GetComponent<Camera> ().enabled = true;
 	}
 
-	IEnumerator afterJumpe()
+	IEnumerator afterJump()
 	{
 		yield return new WaitForSeconds(0.4f);
 		// Moves the player 5 units forward mid-jump, then returns control after another 0.4
@@ -198,7 +198,7 @@ int score = 15;
 			GameObject.Find ("Player").transform.GetComponent<Gorrila> ().enabled = false;
 			transform.animation.Play ("M_Jump_runing");
 			transform.animation ["M_Jump_runing"].speed = 1.0f;
-			StartCoroutine(afterJumpe());
+			StartCoroutine(afterJump());
 		}
 		
 		if (other.collider.tag == "climbpoint") {
@@ -287,7 +287,7 @@ int score = 15;
 			ropeSlide2 = false;
 			ropeSlide3 = false;
 			// Clears the tilt left by LookAt during the slide.
-			this.transform.parent.transform.rotation = Quaternion.Euler (0, 0, 0);
+			this.transform.parent.transform.rotation = Quaternion.identity;
 
 			GameObject.Find ("Player").transform.GetComponent<Gorrila> ().enabled = true;
 			transform.animation.Play ("S_IDLE");
@@ -339,12 +339,12 @@ int score = 15;
 				// ninja is animating, so an idle ninja in the list deals no damage.
 				if(PlayerHealth.transform.localScale.x>=0.01f && en.animation.isPlaying)
 				{
-					GameObject phab = (GameObject)Instantiate(Blood, this.gameObject.transform.position, this.gameObject.transform.rotation);
+					GameObject bloodEffect = (GameObject)Instantiate(Blood, this.gameObject.transform.position, this.gameObject.transform.rotation);
 				// Health drains at 0.2 scale units per second of contact, per enemy ninja whose
 				// animation is playing; e.g. at 60 fps one frame removes about 0.0033, so a full
 				// 1.0 bar lasts roughly 5 seconds against one attacker.
 				PlayerHealth.transform.localScale = new Vector3(PlayerHealth.transform.localScale.x - 0.2f*Time.deltaTime, PlayerHealth.transform.localScale.y, PlayerHealth.transform.localScale.z);
-				Destroy(phab,0.1f);
+				Destroy(bloodEffect,0.1f);
 				}	
 				// Once the bar reaches 0.01 or less the player dies; untagging the ninja stops
 				// further "ENinja" contacts from starting GameOver again.
@@ -374,7 +374,7 @@ int score = 15;
 						// ever spawned per round even if the shield is touched again; Start resets
 						// it to 0.
 						if (BuletChek == 0) {
-								GameObject phab = (GameObject)Instantiate (bullet, collision.collider.gameObject.transform.GetChild (0).position, collision.collider.gameObject.transform.GetChild (0).rotation);
+								Instantiate (bullet, collision.collider.gameObject.transform.GetChild (0).position, collision.collider.gameObject.transform.GetChild (0).rotation);
 								StartCoroutine (Bullet_Creator ());
 						}
 						BuletChek = 1;
@@ -503,9 +503,9 @@ int score = 15;
 								// The bullet is destroyed above, but Destroy takes effect at the
 								// end of the frame, so its child transform is still readable here
 								// for placing the blood effect.
-								GameObject phab = (GameObject)Instantiate (Blood, collision.collider.gameObject.transform.GetChild (0).position, collision.collider.gameObject.transform.GetChild (0).rotation);
+								GameObject bloodEffect = (GameObject)Instantiate (Blood, collision.collider.gameObject.transform.GetChild (0).position, collision.collider.gameObject.transform.GetChild (0).rotation);
 								this.gameObject.animation.Play ("S_Die_knocked_backward");
-								Destroy (phab, 0.7f);
+								Destroy (bloodEffect, 0.7f);
 								StartCoroutine(GameOver());  // dead animation and game over dialog show after some delay.
 
 						}
@@ -541,14 +541,14 @@ int score = 15;
 			{
 				// Spawns a floating score copy that grows, drifts up 1 unit and sideways 0.1 to
 				// 0.9 units, fades over one second, and is destroyed after two.
-				GameObject phab = (GameObject)Instantiate (scoreObject, scoreObject.transform.position, scoreObject.transform.rotation);
-				phab.renderer.enabled = true;
-				TextMesh tm = phab.GetComponent<TextMesh>();
+				GameObject scoreGameObj = (GameObject)Instantiate (scoreObject, scoreObject.transform.position, scoreObject.transform.rotation);
+				scoreGameObj.renderer.enabled = true;
+				TextMesh tm = scoreGameObj.GetComponent<TextMesh>();
 				tm.text = score.ToString();
-				iTween.ScaleTo (phab, iTween.Hash ("x", 0.4f, "y", 0.4f, "time", 0.3f, "easetype", iTween.EaseType.easeOutBack));
-				iTween.MoveTo (phab, iTween.Hash ("x", phab.transform.position.x+(Random.Range (1f, 9f)/10.0f ), "y", phab.transform.position.y + 1, "time", 1f, "easetype", iTween.EaseType.easeOutBack));
-				iTween.FadeTo (phab, iTween.Hash ("alpha", 0, "time", 1f));
-				Destroy (phab, 2);
+				iTween.ScaleTo (scoreGameObj, iTween.Hash ("x", 0.4f, "y", 0.4f, "time", 0.3f, "easetype", iTween.EaseType.easeOutBack));
+				iTween.MoveTo (scoreGameObj, iTween.Hash ("x", scoreGameObj.transform.position.x+(Random.Range (1f, 9f)/10.0f ), "y", scoreGameObj.transform.position.y + 1, "time", 1f, "easetype", iTween.EaseType.easeOutBack));
+				iTween.FadeTo (scoreGameObj, iTween.Hash ("alpha", 0, "time", 1f));
+				Destroy (scoreGameObj, 2);
 			}
 	
 	/// <summary>
@@ -613,7 +613,7 @@ int score = 15;
 		cam1.enabled = true;
 		cam2.enabled = false;
 		// Clears the rotation set by LookAt on the enemy so the player faces forward again.
-		this.gameObject.transform.localRotation = Quaternion.Euler (0,0,0);
+		this.gameObject.transform.localRotation = Quaternion.identity;
 		this.gameObject.GetComponentInParent<Gorrila> ().enabled = true;
 		GameObject.Find("JumpButton").GetComponent<DialogButton>().enabled = true;
 		hintBtn.SetActive(true);
