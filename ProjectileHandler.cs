@@ -18,7 +18,7 @@ public class ProjectileHandler : MonoBehaviour {
 		// only loses its rigidbody five seconds later.
 		if(collision.transform.tag!="Don't Destroy") {
 			collision.transform.SendMessage("BeenHit", SendMessageOptions.DontRequireReceiver);
-			GameObject theExplosion = (GameObject) Object.Instantiate(explosion,contact.point,rotation);
+			Object.Instantiate(explosion,contact.point,rotation);
 			audio.PlayOneShot(hitSound);
 			yield return null;
 			Object.Destroy(gameObject,1);

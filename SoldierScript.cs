@@ -138,9 +138,8 @@ public class SoldierScript : MonoBehaviour
 		GameObject.Find ("JumpButton").GetComponent<DialogButton> ().enabled = true;
 		GameObject.Find ("JumpButton").transform.GetChild (0).transform.GetComponent<SpriteRenderer> ().enabled =true;
 		GameObject.Find ("JumpButton").transform.GetChild (1).transform.GetComponent<SpriteRenderer> ().enabled =true;
-		Vector3 Pos = new Vector3 (0, 0, 0);
 		// Zeroes the gorilla's local rotation, undoing the LookAt toward the soldier.
-		GorrilaObject.gameObject.transform.localEulerAngles = Pos;
+		GorrilaObject.gameObject.transform.localEulerAngles = Vector3.zero;
 	
 
 		hintBtn.SetActive (true);

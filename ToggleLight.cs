@@ -9,10 +9,9 @@ public class ToggleLight : MonoBehaviour {
 	/// Reached each frame Fire1 is held; flips at most once per fireRate.
 	/// </summary>
 	public void Fire () {
-		var on = true;
 		if (Time.time > nextFire) {
 			nextFire = Time.time + fireRate;
-		if(light.enabled== on) {
+		if(light.enabled) {
 			light.enabled=false;
 		} else{ light.enabled = true; }
 	}
