@@ -185,7 +185,7 @@ if(dist < 2f && PlayerNinja.tag != "Untagged" &&  gameObject.tag != "Untagged" &
 
 				PlayerNinja.transform.parent.transform.gameObject.GetComponent<Gorrila>().enabled = true;
 				gameObject.transform.GetChild(0).gameObject.SetActive(false);
-				StartCoroutine(desObj());
+				StartCoroutine(afterKillDelay());
 			}
 			
 		}
@@ -203,7 +203,7 @@ if(dist < 2f && PlayerNinja.tag != "Untagged" &&  gameObject.tag != "Untagged" &
 	/// Restores normal time and, unless keepCameraOffset is set, resets the camera's rotation
 	/// offset two seconds after the kill.
 	/// </summary>
-	IEnumerator desObj()
+	IEnumerator afterKillDelay()
 	{
 		yield return new WaitForSeconds(2);
 		
@@ -222,21 +222,21 @@ if(dist < 2f && PlayerNinja.tag != "Untagged" &&  gameObject.tag != "Untagged" &
 	/// </summary>
 	private void DisplayTextOnCollision() 
 	{
-		// //set gameobject position 
+		// set gameobject position 
 		GameObject scoreGameObj = (GameObject)Instantiate(scoreObject, scoreObject.transform.position, scoreObject.transform.rotation);   
-		// // enable gameobject
+		// enable gameobject
 		scoreGameObj.renderer.enabled = true;
-		//	 // get gameobject component and type cast to TextMesh.
+		// get gameobject component and type cast to TextMesh.
 		TextMesh textMesh = scoreGameObj.GetComponent<TextMesh>();
-		// // set score on textMesh.text
+		// set score on textMesh.text
 		textMesh.text = score.ToString();     
-		// //iTween Scale to animation
+		// iTween Scale to animation
 		iTween.ScaleTo(scoreGameObj, iTween.Hash("x",0.4f, "y", 0.4f, "time",0.3f, "easetype", iTween.EaseType.easeOutBack));
-		// // iTween Move to animation
+		// iTween Move to animation
 		iTween.MoveTo(scoreGameObj, iTween.Hash("x",scoreGameObj.transform.position.x + UnityEngine.Random.Range(1f,9f)/10f,"y",scoreGameObj.transform.position.y+1, "time",1f, "easetype", iTween.EaseType.easeOutBack));
-		// // iTween fade to animation
+		// iTween fade to animation
 		iTween.FadeTo(scoreGameObj, iTween.Hash("alpha", 0,"time",1f));
-		// // destroy game object after two second
+		// destroy game object after two second
 		Destroy(scoreGameObj, 2f);
 	}
 

@@ -69,7 +69,7 @@ public class FlashText : MonoBehaviour
 			break;
 		}
 		TextMesh textMesh = gameObject.GetComponent<TextMesh>();
-		// // set score on textMesh.text
+		// set score on textMesh.text
 		textMesh.text = score.ToString();     
 	}
 }

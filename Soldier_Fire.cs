@@ -84,22 +84,22 @@ public class Soldier_Fire : MonoBehaviour
 			this.gameObject.transform.LookAt (wolf_mesh);
 
 
-			GameObject bulet = (GameObject)Instantiate (actual_Bulet, cube.transform.position, cube.transform.rotation);
-			bulet.renderer.enabled = true;
+			GameObject bullet = (GameObject)Instantiate (actual_Bulet, cube.transform.position, cube.transform.rotation);
+			bullet.renderer.enabled = true;
 
-			iTween.MoveTo (bulet, iTween.Hash ("position", bulet_move_to.position, "EaseType", "linear", "time", 0.5f));
+			iTween.MoveTo (bullet, iTween.Hash ("position", bulet_move_to.position, "EaseType", "linear", "time", 0.5f));
 
 
 			chek = 1;
 
 			Wolf_.animation.Play ("2LegsDeath");
 			Time.timeScale = 0.7f;
-			Destroy (bulet, 1f);
-			StartCoroutine (Delay2 ());
+			Destroy (bullet, 1f);
+			StartCoroutine (GameOverDelay ());
 		}
 	}
 
-	IEnumerator Delay2 ()
+	IEnumerator GameOverDelay ()
 	{
 		// Time scale is restored before the wait, so Game Over loads after 2 normal seconds.
 		Time.timeScale = 1f;

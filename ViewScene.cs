@@ -11,8 +11,8 @@ public class ViewScene : MonoBehaviour
 
 	void Start ()
 	{
-		StartCoroutine (Delay1 ());
-		StartCoroutine (Delay ());
+		StartCoroutine (TigerAttackDelay ());
+		StartCoroutine (PantherSoundDelay ());
 	}
 
 	void Update ()
@@ -24,7 +24,7 @@ public class ViewScene : MonoBehaviour
 		}
 	}
 
-	IEnumerator Delay1 ()
+	IEnumerator TigerAttackDelay ()
 	{
 		
 		yield return new WaitForSeconds (5);
@@ -32,7 +32,7 @@ public class ViewScene : MonoBehaviour
 		Tiger.animation.PlayQueued ("Hiss2", QueueMode.CompleteOthers);
 	}
 
-	IEnumerator Delay ()
+	IEnumerator PantherSoundDelay ()
 		{
 		yield return new WaitForSeconds (6);
 		Camera.main.audio.PlayOneShot (pantherSound);
