@@ -56,10 +56,10 @@ public class NinjaAreaHandler : MonoBehaviour {
             PlayerHealthbg.SetActive(true);
 			AttackButton.SetActive(true);
 			jumpButton.SetActive(false);
-			foreach(GameObject ww in Playerweapons)
+			foreach(GameObject weapon in Playerweapons)
 			{
-			ww.GetComponent<MeshCollider>().isTrigger = false;
-			ww.GetComponent<MeshCollider>().enabled = true;
+			weapon.GetComponent<MeshCollider>().isTrigger = false;
+			weapon.GetComponent<MeshCollider>().enabled = true;
 			}
 			Debug.Log("turn camera on entry: "+turnCameraOnEntry);
             if(turnCameraOnEntry){
@@ -96,9 +96,9 @@ public class NinjaAreaHandler : MonoBehaviour {
 		}
 		// Runs for any collider in the zone, not only the "Ninja" one, keeping weapon colliders
 		// solid while anything stays inside.
-		foreach(GameObject ww in Playerweapons)
+		foreach(GameObject weapon in Playerweapons)
 		{
-		ww.GetComponent<MeshCollider>().isTrigger = false;
+		weapon.GetComponent<MeshCollider>().isTrigger = false;
 		}
 	}
 	
@@ -116,12 +116,12 @@ public class NinjaAreaHandler : MonoBehaviour {
         	PlayerHealthbg.SetActive(false);
 			AttackButton.SetActive(false);
 			jumpButton.SetActive(true);
-			foreach(GameObject ww in Playerweapons)
+			foreach(GameObject weapon in Playerweapons)
 			{
 			// Back to triggers and disabled, so the weapons cannot push or hit anything outside
 			// the zone.
-			ww.GetComponent<MeshCollider>().isTrigger = true;
-			ww.GetComponent<MeshCollider>().enabled = false;
+			weapon.GetComponent<MeshCollider>().isTrigger = true;
+			weapon.GetComponent<MeshCollider>().enabled = false;
 			}
 		}
 	}

@@ -11,7 +11,7 @@ public class Way_Points : MonoBehaviour
 	public float speed;
 	public float turnSpeed;
 	public int currentNodeIndex;
-	Transform currentNodeTrasform;
+	Transform currentNodeTransform;
 	public bool isCustomStart;
 	private bool follow = true;
 
@@ -23,7 +23,7 @@ public class Way_Points : MonoBehaviour
 			if (isCustomStart) {
 				setCustomStartNode (objectToMoveTowards.gameObject);
 			} else {
-				currentNodeTrasform = path.nodes [currentNodeIndex].transform;
+				currentNodeTransform = path.nodes [currentNodeIndex].transform;
 			}
 	}
 
@@ -90,7 +90,7 @@ public class Way_Points : MonoBehaviour
 		if (path.isCircular && path.nodes.Length - 1 == currentNodeIndex) {
 			currentNodeIndex = 0;
 			objectToMoveTowards = path.nodes [currentNodeIndex];
-			currentNodeTrasform = path.nodes [currentNodeIndex].transform;
+			currentNodeTransform = path.nodes [currentNodeIndex].transform;
 		}
 
 	}
@@ -106,7 +106,7 @@ public class Way_Points : MonoBehaviour
 		// Starts at node 0 with follow off; setCustomStartNode is what turns following on.
 		currentNodeIndex = 0;
 		objectToMoveTowards = path.nodes [currentNodeIndex];
-		currentNodeTrasform = path.nodes [currentNodeIndex].transform;
+		currentNodeTransform = path.nodes [currentNodeIndex].transform;
 		follow = false;
 	}
 
@@ -123,7 +123,7 @@ public class Way_Points : MonoBehaviour
 				Debug.Log ("---->customNodeIndex:" + i);
 				currentNodeIndex = i;
 				objectToMoveTowards = path.nodes [i];
-				currentNodeTrasform = objectToMoveTowards.transform;
+				currentNodeTransform = objectToMoveTowards.transform;
 				break;
 			}
 		}
